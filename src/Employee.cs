@@ -1,4 +1,3 @@
-using com.telriren.modelframework.activerelation.util;
 
 namespace com.telriren.modelframework.example.model
 {

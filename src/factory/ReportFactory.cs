@@ -4,10 +4,8 @@ using System.Data.Common;
 using com;
 using com.telriren;
 using com.telriren.modelframework;
-using com.telriren.modelframework.factory;
 using com.telriren.modelframework.example.model;
 using com.telriren.modelframework.example.model.coderegen.factory;
-using com.telriren.modelframework.util;
 
 namespace com.telriren.modelframework.example.model.factory
 {

@@ -1,0 +1,36 @@
+using System;
+using System.Data;
+
+namespace com.telriren.modelframework
+{
+
+  public class IntPrimaryKey : PrimaryKey
+  {
+    protected int id;
+
+    public IntPrimaryKey(int inId)
+    {
+      id = inId;
+    }
+
+    public override void GetFromResultSet(DataRow inRow, int inColumnIndex)
+    {
+      id = Convert.ToInt32(inRow[inColumnIndex]);
+    }
+
+    public override bool Equals(object inObject)
+    {
+      return inObject is IntPrimaryKey myOther && myOther.id == id;
+    }
+
+    public override int GetHashCode()
+    {
+      return id;
+    }
+
+    public override string ToString()
+    {
+      return id.ToString();
+    }
+  }
+}

@@ -1,0 +1,10 @@
+using System.Data;
+
+namespace com.telriren.modelframework
+{
+
+  public abstract class PrimaryKey
+  {
+    public abstract void GetFromResultSet(DataRow inRow, int inColumnIndex);
+  }
+}

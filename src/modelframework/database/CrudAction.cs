@@ -1,0 +1,10 @@
+namespace com.telriren.modelframework.database
+{
+
+  public enum CrudAction
+  {
+    INSERT,
+    UPDATE,
+    DELETE
+  }
+}
