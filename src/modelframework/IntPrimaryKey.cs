@@ -27,10 +27,5 @@ namespace com.telriren.modelframework
     {
       return id;
     }
-
-    public override string ToString()
-    {
-      return id.ToString();
-    }
   }
 }
