@@ -29,7 +29,7 @@ namespace com.telriren.modelframework.example.model.coderegen
     {
       bool myEqualityFlag = base.Equals(inObject);
       Company myOtherDataObject = (Company) inObject;
-      myEqualityFlag = (Id == myOtherDataObject.Id);
+      myEqualityFlag = myOtherDataObject != null && (Id == myOtherDataObject.Id);
     
       myEqualityFlag = myEqualityFlag && ((Name == null && myOtherDataObject.Name == null) || (Name != null && myOtherDataObject.Name != null && Name.Equals(myOtherDataObject.Name)));
     

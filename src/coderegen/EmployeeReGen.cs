@@ -53,7 +53,7 @@ namespace com.telriren.modelframework.example.model.coderegen
     {
       bool myEqualityFlag = base.Equals(inObject);
       Employee myOtherDataObject = (Employee) inObject;
-      myEqualityFlag = (CompanyId == myOtherDataObject.CompanyId);
+      myEqualityFlag = myOtherDataObject != null && (CompanyId == myOtherDataObject.CompanyId);
       myEqualityFlag = myEqualityFlag && (Id == myOtherDataObject.Id);
     
       myEqualityFlag = myEqualityFlag && ((Name == null && myOtherDataObject.Name == null) || (Name != null && myOtherDataObject.Name != null && Name.Equals(myOtherDataObject.Name)));

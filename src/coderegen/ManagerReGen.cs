@@ -20,13 +20,12 @@ namespace com.telriren.modelframework.example.model.coderegen
 		public override bool Equals(object inObject)
 		{
 			bool returnBool = base.Equals(inObject);
-			// The cast throws if the argument is not a Manager, and a null argument fails on the
-			// first member access below.
+			// The cast throws if the argument is not a Manager; a null argument is never equal.
 			com.telriren.modelframework.example.model.Manager compare = (com.telriren.modelframework.example.model.Manager) inObject;
 
 			// This assignment discards the result of base.Equals, so equality rests only on the
 			// fields compared here.
-			returnBool = CompanyId == compare.CompanyId;
+			returnBool = compare != null && CompanyId == compare.CompanyId;
 			returnBool = returnBool && (Id == compare.Id);
 			returnBool = returnBool && ((ProjectName == null && compare.ProjectName == null) ||
 				(ProjectName != null && compare.ProjectName != null && ProjectName.Equals(compare.ProjectName)));

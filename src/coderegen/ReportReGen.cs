@@ -23,7 +23,7 @@ namespace com.telriren.modelframework.example.model.coderegen
 
 			// This replaces the result of base.Equals, so two reports are equal only when their
 			// Dummy values match.
-			returnBool = Dummy == compare.Dummy;
+			returnBool = compare != null && Dummy == compare.Dummy;
 
 			return returnBool;
 		}

@@ -47,7 +47,7 @@ namespace com.telriren.modelframework.example.model.coderegen.factory
       {
         throw new MLFRuntimeException(GetType(), "Equals", "The types of the PrimaryKey being compared are not the same. PrimaryKey 1: " + GetType() + "\nPrimaryKey 2: " + inObject.GetType());
       }
-      myEqualityFlag = (CompanyId == myOtherPrimaryKey.CompanyId);
+      myEqualityFlag = myOtherPrimaryKey != null && (CompanyId == myOtherPrimaryKey.CompanyId);
       myEqualityFlag = myEqualityFlag && (Id == myOtherPrimaryKey.Id);
       return myEqualityFlag;
     }
