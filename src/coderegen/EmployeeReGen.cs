@@ -105,7 +105,7 @@ namespace com.telriren.modelframework.example.model.coderegen
       {
 
         // Any int is below 9999999999, so this check never fails for an int value.
-        base.ValidateAttribute("companyId", ((double) value <= 9999999999.0D), value.ToString());
+        base.ValidateAttribute("companyId", (value <= 9999999999.0D), value.ToString());
         companyId = value;
         Dirty = true;
       }
@@ -120,7 +120,7 @@ namespace com.telriren.modelframework.example.model.coderegen
       set
       {
 
-        base.ValidateAttribute("id", ((double) value <= 9999999999.0D), value.ToString());
+        base.ValidateAttribute("id", (value <= 9999999999.0D), value.ToString());
         id = value;
         Dirty = true;
       }
@@ -189,7 +189,7 @@ namespace com.telriren.modelframework.example.model.coderegen
 
         // WATCHOUT for problem with single point precision.  Define doubles using the "d" suffix.
         // e.g. 9.999999e+06 double vs 9.999999e+06 float
-        base.ValidateAttribute("salary", ((double) value <= 9.999999e+06D && (double) value < 150000.0D), value.ToString());
+        base.ValidateAttribute("salary", (value <= 9.999999e+06D && value < 150000.0D), value.ToString());
         salary = value;
         Dirty = true;
       }
@@ -220,7 +220,7 @@ namespace com.telriren.modelframework.example.model.coderegen
       set
       {
 
-        base.ValidateAttribute("departmentId", ((double) value <= 9999999999.0D), value.ToString());
+        base.ValidateAttribute("departmentId", (value <= 9999999999.0D), value.ToString());
         departmentId = value;
         Dirty = true;
       }
@@ -241,7 +241,7 @@ namespace com.telriren.modelframework.example.model.coderegen
       set
       {
 
-        base.ValidateAttribute("managerId", ((double) value <= 9999999999.0D), value.ToString());
+        base.ValidateAttribute("managerId", (value <= 9999999999.0D), value.ToString());
         managerId = value;
         Dirty = true;
       }
