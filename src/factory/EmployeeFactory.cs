@@ -51,9 +51,7 @@ namespace com.telriren.modelframework.example.model.factory
       myConstraintList.AddConstraint("earliestHireDate", inEarliestHireDate, "Date");
 
       // The nullable-constraint variant is used here, so constraint values may be null.
-      DataObjectCollection myResultCollection = FactoryDataSource.FindDataObjectCollectionWithNullableConstraints("FIND_BY_SALARY_AND_HIRE_DATE_SQL", myConstraintList);
-
-      return myResultCollection;
+      return FactoryDataSource.FindDataObjectCollectionWithNullableConstraints("FIND_BY_SALARY_AND_HIRE_DATE_SQL", myConstraintList);
     }
 
     /// <summary> Find all rows in the client application's custom constraints whereclause.
@@ -79,9 +77,7 @@ namespace com.telriren.modelframework.example.model.factory
       // inStatus must not be null, because its Mnemonic is read without a check.
       myConstraintList.AddConstraint("status", inStatus.Mnemonic, "String");
 
-      DataObjectCollection myResultCollection = FactoryDataSource.FindDataObjectCollection("FIND_BY_COMPANY_NAME_AND_STATUS_SQL", myConstraintList);
-
-      return myResultCollection;
+      return FactoryDataSource.FindDataObjectCollection("FIND_BY_COMPANY_NAME_AND_STATUS_SQL", myConstraintList);
     }
 
     /// <summary> Find all rows in the client application's custom constraints whereclause.
@@ -113,9 +109,7 @@ namespace com.telriren.modelframework.example.model.factory
       }
       myConstraintList.AddConstraint("status", localStatus, "String", false);
 
-      DataObjectCollection myResultCollection = FactoryDataSource.FindDataObjectCollectionWithNullableConstraints("FIND_BY_COMPANY_ID_AND_STATUS_SQL", myConstraintList);
-
-      return myResultCollection;
+      return FactoryDataSource.FindDataObjectCollectionWithNullableConstraints("FIND_BY_COMPANY_ID_AND_STATUS_SQL", myConstraintList);
     }
 
     /// <summary> Find all rows in the client application's custom constraints whereclause.
@@ -154,9 +148,7 @@ namespace com.telriren.modelframework.example.model.factory
       myConstraintList.AddConstraint("earliestHireDate", inEarliestHireDate, "Date");
       myConstraintList.AddConstraint("companyName", inCompanyName, "String");
 
-      DataObjectCollection myResultCollection = FactoryDataSource.FindDataObjectCollectionWithNullableConstraints("FIND_BY_STATUS_SALARY_AND_HIRE_DATE_SQL", myConstraintList);
-
-      return myResultCollection;
+      return FactoryDataSource.FindDataObjectCollectionWithNullableConstraints("FIND_BY_STATUS_SALARY_AND_HIRE_DATE_SQL", myConstraintList);
     }
 
     /// <summary> Find all rows in the client application's custom constraints whereclause.
@@ -172,23 +164,17 @@ namespace com.telriren.modelframework.example.model.factory
     /// </exception>
     public virtual DataObjectCollection FindEmployeesByManager(Manager inManager)
     {
-      // initialize variables for convenience
-      int managerCompanyId = inManager.CompanyId;
-      // Matches on the manager's company as well as its id, because the id alone is not the full
-      // key.
-      int managerId = inManager.Id;
-
       // instantiate constraint list object
       SearchConstraintList myConstraintList = new SearchConstraintList();
 
       // set the properties of the constraint list
-      myConstraintList.AddConstraint("companyId", managerCompanyId, "int");
-      myConstraintList.AddConstraint("managerId", managerId, "int");
+      // Matches on the manager's company as well as its id, because the id alone is not the full
+      // key.
+      myConstraintList.AddConstraint("companyId", inManager.CompanyId, "int");
+      myConstraintList.AddConstraint("managerId", inManager.Id, "int");
 
       // execute the search
-      DataObjectCollection myResultCollection = FactoryDataSource.FindDataObjectCollection("FIND_BY_MANAGER_ID_SQL", myConstraintList);
-
-      return myResultCollection;
+      return FactoryDataSource.FindDataObjectCollection("FIND_BY_MANAGER_ID_SQL", myConstraintList);
     }
   }
 }

@@ -25,9 +25,7 @@ namespace com.telriren.modelframework.example.model.factory
 
 			// The third argument is false here and true for the complex report, so the two queries
 			// are called differently.
-			DataSet result = FactoryDataSource.FindDataSet("EMPLOYEE_SIMPLE_REPORT_SQL", constraintList, false);
-
-			return result;
+			return FactoryDataSource.FindDataSet("EMPLOYEE_SIMPLE_REPORT_SQL", constraintList, false);
 		}
 
 		/// <summary>
@@ -41,9 +39,7 @@ namespace com.telriren.modelframework.example.model.factory
 			// query.
 			constraintList.AddConstraint("companyName", inCompanyName, "string");
 
-			DataSet result = FactoryDataSource.FindDataSet("EMPLOYEE_COMPLEX_REPORT_SQL", constraintList, true);
-
-			return result;
+			return FactoryDataSource.FindDataSet("EMPLOYEE_COMPLEX_REPORT_SQL", constraintList, true);
 		}
 	}
 }

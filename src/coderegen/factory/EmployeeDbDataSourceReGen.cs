@@ -172,9 +172,7 @@ namespace com.telriren.modelframework.example.model.coderegen.factory
         // read the first row in the reader
         inDataReader.Read();
 
-        int id;
-        id = ((int) inDataReader.GetDecimal(0));
-        SetReadOnlyDataObjectField(inDataObject, "id", id);
+        SetReadOnlyDataObjectField(inDataObject, "id", (int) inDataReader.GetDecimal(0));
 
       }
     }
